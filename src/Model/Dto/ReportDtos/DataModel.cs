@@ -1,0 +1,11 @@
+using System;
+
+namespace RALNOZA.Base.Model.Dto.ReportDtos
+{
+    public class DataModel
+    {
+        public DateTime Date { get; set; }
+        
+        public double Number { get; set; }
+    }
+}

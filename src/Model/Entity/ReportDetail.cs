@@ -1,0 +1,94 @@
+using Microsoft.EntityFrameworkCore;
+using RALNOZA.Store.Client;
+using RALNOZA.Utils;
+using System;
+using System.ComponentModel.DataAnnotations;
+using System.ComponentModel.DataAnnotations.Schema;
+
+namespace RALNOZA.Base.Model.Entity
+{
+    /// <summary>
+    /// 入离职流失统计明细
+    /// </summary>
+    [Table("ReportDetail")]
+
+    [Index(new string[] { "StoreId", "CustomerId", "UserId", "JobName", "IdCardNo", "Date" })]
+    public class ReportDetail : BaseEntity, IStoreInfo, IProviders
+    {
+
+        /// <summary>
+        /// 门店ID
+        /// </summary>
+        public Guid? StoreId { get; set; }
+        /// <summary>
+        /// 组织ID
+        /// </summary>
+        public Guid? PartId { get; set; }
+        /// <summary>
+        /// 组织名称
+        /// </summary>
+        public string PartName { get; set; }
+        /// <summary>
+        /// 员工ID
+        /// </summary>
+        public Guid? UserId { get; set; }
+        /// <summary>
+        /// 日期
+        /// </summary>
+        public DateTime Date { get; set; }
+        /// <summary>
+        /// 职位名
+        /// </summary>
+        [MaxLength(200)]
+        public string JobName { get; set; }
+
+        /// <summary>
+        /// 事件类型   参加 10   入职   20    离职  30  流失 40   流失召回   50
+        /// </summary>
+        public EventType EventType { get; set; }
+
+        /// <summary>
+        /// 补贴类型（拉取补贴，绩效补贴，基础补贴）
+        /// </summary>
+        public SalaryType SalaryType { get; set; }
+        /// <summary>
+        /// 身份证
+        /// </summary>
+        [MaxLength(50)]
+        public string IdCardNo { get; set; }
+        /// <summary>
+        /// 片区Id
+        /// </summary>
+        [NotMapped]
+        public Guid? AreaId => StoreInfo?.AreaId;
+
+        /// <summary>
+        /// 客户Id
+        /// </summary>
+        public Guid? CustomerId { get; set; }
+        /// <summary>
+        /// 门店信息
+        /// </summary>
+        [NotMapped]
+        public StoreInfo StoreInfo { get; set; }
+        /// <summary>
+        /// 员工联系方式
+        /// </summary>
+        [NotMapped]
+        public ContactsInfo ContactsInfo { get; set; }
+     
+        /// <summary>
+        /// 员工  只取一个员工  其他取无效
+        /// </summary>
+        [NotMapped]
+        public StoreUserEntity[] StoreUsers { get; set; }
+        /// <summary>
+        /// 合同类型
+        /// </summary>
+        public ContractType? ContractType { get; set; }
+        /// <summary>
+        /// 服务商ID
+        /// </summary>
+        public Guid ProvidersId { get; set; }
+    }
+}
