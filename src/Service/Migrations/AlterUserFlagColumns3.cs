@@ -698,15 +698,15 @@ namespace RALNOZA.Base.Service.Migrations
                 b.Property<DateTimeOffset?>($"{nameof(Users.LockoutEnd)}")
                     .HasColumnType("datetimeoffset");
 
-                b.Property<string>($"{nameof(Users.Name)}")
+                b.Property<string>("Name")
                     .HasColumnType("nvarchar(64)")
                     .HasMaxLength(64);
 
-                b.Property<string>($"{nameof(Users.NormalizedEmail)}")
+                b.Property<string>("NormalizedEmail")
                     .HasColumnType("nvarchar(256)")
                     .HasMaxLength(256);
 
-                b.Property<string>($"{nameof(Users.NormalizedUserName)}")
+                b.Property<string>("NormalizedUserName")
                     .IsRequired()
                     .HasColumnType("nvarchar(256)")
                     .HasMaxLength(256);
@@ -749,14 +749,14 @@ namespace RALNOZA.Base.Service.Migrations
 
             modelBuilder.Entity("RALNOZA.Base.Model.Entity.OrganizationUnitRoles", b =>
             {
-                b.HasOne("RALNOZA.Base.Model.Entity.OrganizationUnits", $"{nameof(OrganizationUnitRoles.OrganizationUnit)}")
+                b.HasOne("RALNOZA.Base.Model.Entity.OrganizationUnits", "OrganizationUnit")
                     .WithMany($"{nameof(OrganizationUnits.OrganizationUnitRoles)}")
                     .HasForeignKey($"{nameof(OrganizationUnitRoles.OrganizationUnitId)}")
                     .OnDelete(DeleteBehavior.Cascade)
                     .IsRequired();
 
-                b.HasOne("RALNOZA.Base.Model.Entity.Roles", $"{nameof(OrganizationUnitRoles.Role)}")
-                    .WithMany($"{nameof(Roles.OrganizationUnitRoles)}")
+                b.HasOne("RALNOZA.Base.Model.Entity.Roles", "Role")
+                    .WithMany("OrganizationUnitRoles")
                     .HasForeignKey($"{nameof(OrganizationUnitRoles.RoleId)}")
                     .OnDelete(DeleteBehavior.Cascade)
                     .IsRequired();
@@ -772,7 +772,7 @@ namespace RALNOZA.Base.Service.Migrations
             modelBuilder.Entity("RALNOZA.Base.Model.Entity.RoleClaims", b =>
             {
                 b.HasOne("RALNOZA.Base.Model.Entity.Roles", $"{nameof(RoleClaims.Role)}")
-                    .WithMany($"{nameof(Roles.RoleClaims)}")
+                    .WithMany("RoleClaims")
                     .HasForeignKey($"{nameof(RoleClaims.RoleId)}")
                     .OnDelete(DeleteBehavior.Cascade)
                     .IsRequired();
@@ -781,7 +781,7 @@ namespace RALNOZA.Base.Service.Migrations
             modelBuilder.Entity("RALNOZA.Base.Model.Entity.UserClaims", b =>
             {
                 b.HasOne("RALNOZA.Base.Model.Entity.Users", $"{nameof(UserClaims.User)}")
-                    .WithMany($"{nameof(Users.UserClaims)}")
+                    .WithMany("UserClaims")
                     .HasForeignKey($"{nameof(UserClaims.UserId)}")
                     .OnDelete(DeleteBehavior.Cascade)
                     .IsRequired();
@@ -790,7 +790,7 @@ namespace RALNOZA.Base.Service.Migrations
             modelBuilder.Entity("RALNOZA.Base.Model.Entity.UserLogins", b =>
             {
                 b.HasOne("RALNOZA.Base.Model.Entity.Users", $"{nameof(UserLogins.User)}")
-                    .WithMany($"{nameof(Users.UserLogins)}")
+                    .WithMany("UserLogins")
                     .HasForeignKey($"{nameof(UserLogins.UserId)}")
                     .OnDelete(DeleteBehavior.Cascade)
                     .IsRequired();
@@ -805,7 +805,7 @@ namespace RALNOZA.Base.Service.Migrations
                     .IsRequired();
 
                 b.HasOne("RALNOZA.Base.Model.Entity.Users", $"{nameof(UserOrganizationUnits.User)}")
-                    .WithMany($"{nameof(Users.UserOrganizationUnits)}")
+                    .WithMany("UserOrganizationUnits")
                     .HasForeignKey($"{nameof(UserOrganizationUnits.UserId)}")
                     .OnDelete(DeleteBehavior.Cascade)
                     .IsRequired();
@@ -813,13 +813,13 @@ namespace RALNOZA.Base.Service.Migrations
 
             modelBuilder.Entity("RALNOZA.Base.Model.Entity.UserRoles", b =>
             {
-                b.HasOne("RALNOZA.Base.Model.Entity.Roles", $"{nameof(UserRoles.Role)}")
-                    .WithMany($"{nameof(Roles.UserRoles)}")
+                b.HasOne("RALNOZA.Base.Model.Entity.Roles", "Role")
+                    .WithMany("UserRoles")
                     .HasForeignKey($"{nameof(UserRoles.RoleId)}")
                     .OnDelete(DeleteBehavior.Cascade)
                     .IsRequired();
 
-                b.HasOne("RALNOZA.Base.Model.Entity.Users", $"{nameof(UserRoles.User)}")
+                b.HasOne("RALNOZA.Base.Model.Entity.Users", "User")
                     .WithMany($"{nameof(Users.UserRoles)}")
                     .HasForeignKey($"{nameof(UserRoles.UserId)}")
                     .OnDelete(DeleteBehavior.Cascade)
@@ -829,7 +829,7 @@ namespace RALNOZA.Base.Service.Migrations
             modelBuilder.Entity("RALNOZA.Base.Model.Entity.UserTokens", b =>
             {
                 b.HasOne("RALNOZA.Base.Model.Entity.Users", $"{nameof(UserTokens.User)}")
-                    .WithMany($"{nameof(Users.UserTokens)}")
+                    .WithMany("UserTokens")
                     .HasForeignKey($"{nameof(UserTokens.UserId)}")
                     .OnDelete(DeleteBehavior.Cascade)
                     .IsRequired();

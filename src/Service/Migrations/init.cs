@@ -9,6 +9,9 @@ namespace RALNOZA.Base.Service.Migrations
         protected override void Down(MigrationBuilder migrationBuilder)
         {
             migrationBuilder.DropTable(
+                name: "DataChangeLogs");
+
+            migrationBuilder.DropTable(
                 name: "ClaimTypes",
                 schema: "framework");
 
