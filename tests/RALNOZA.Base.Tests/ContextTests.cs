@@ -61,22 +61,26 @@ namespace RALNOZA.Base.Tests
             var test = new Test { Name = "t" };
             var user = NewUsers();
             var black = NewBlackList();
-            db.AddRange(test, user, black);
+            // no DbSet; IsDeleted set by hand, as InMemory has no SQL default
+            var unit = new OrganizationUnits { Code = "00001", DisplayName = "总部", IsDeleted = false };
+            db.AddRange(test, user, black, unit);
             db.SaveChanges();
 
-            db.RemoveRange(test, user, black);
+            db.RemoveRange(test, user, black, unit);
             db.SaveChanges();
             db.ChangeTracker.Clear();
 
             Assert.Empty(db.Tests);
             Assert.Empty(db.Users);
             Assert.Empty(db.BlackLists);
+            Assert.Empty(db.Set<OrganizationUnits>());
             var deleted = db.Tests.IgnoreQueryFilters().Single();
             Assert.True(deleted.IsDeleted);
             Assert.Equal(login.Id, deleted.DeleterId);
             Assert.NotNull(deleted.DeletionTime);
             Assert.True(db.Users.IgnoreQueryFilters().Single().IsDeleted);
             Assert.Equal("李四", db.BlackLists.IgnoreQueryFilters().Single().BlackUserInfo.Name);
+            Assert.True(db.Set<OrganizationUnits>().IgnoreQueryFilters().Single().IsDeleted);
         }
 
         [Theory]

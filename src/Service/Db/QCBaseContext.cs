@@ -81,21 +81,6 @@ namespace RALNOZA.Base.Service.Db
 
         protected override void OnModelCreating(ModelBuilder modelBuilder)
         {
-            foreach (var entityType in modelBuilder.Model.GetEntityTypes())
-            {
-                if (typeof(FullEntity).IsAssignableFrom(entityType.ClrType))
-                {
-                    modelBuilder.Entity(entityType.ClrType).AddQueryFilter<FullEntity>(e => e.IsDeleted != true);
-                }
-                if (openProvidersModel)
-                {
-                    if (typeof(IProviders).IsAssignableFrom(entityType.ClrType))
-                    {
-                        modelBuilder.Entity(entityType.ClrType).AddQueryFilter<IProviders>(e => e.ProvidersId == loginUser.ProvidersId);
-                    }
-                }
-            }
-
             modelBuilder.Entity<IDCardNo>(entity =>
             {
                 entity.OwnsOne((p) => p.IdCard, (info) =>
@@ -359,6 +344,21 @@ namespace RALNOZA.Base.Service.Db
                     new RALNOZA.Base.Model.Entity.Sys.SysMenuEntity("30", "1", "文件上传", "oss/oss", "sys:oss:all", RALNOZA.Base.Model.Entity.Sys.MenuType.菜单, "oss", 6));
 
             });
+
+            foreach (var entityType in modelBuilder.Model.GetEntityTypes())
+            {
+                if (typeof(FullEntity).IsAssignableFrom(entityType.ClrType))
+                {
+                    modelBuilder.Entity(entityType.ClrType).AddQueryFilter<FullEntity>(e => e.IsDeleted != true);
+                }
+                if (openProvidersModel)
+                {
+                    if (typeof(IProviders).IsAssignableFrom(entityType.ClrType))
+                    {
+                        modelBuilder.Entity(entityType.ClrType).AddQueryFilter<IProviders>(e => e.ProvidersId == loginUser.ProvidersId);
+                    }
+                }
+            }
         }
     }
 }
