@@ -123,10 +123,12 @@ namespace RALNOZA.Base.Tests
             user.Surname = "赵六";
             user.PhoneNumber = "13900000000";
             clue.ClueInfo.Name = "王小五";
+            var savedAt = DateTime.Now;
             db.SaveChanges();
 
             var userLog = db.DataChangeLogs.Single(l => l.DataId == user.Id.ToString());
-            Assert.Equal(login.Name, userLog.UserName);
+            Assert.Equal((login.Name, login.Id), (userLog.UserName, userLog.CreatorId));
+            Assert.InRange(userLog.CreationTime, savedAt, DateTime.Now);
             Assert.Equal(new[] { ("帐号(PhoneNumber)", "13800000000", "13900000000"), ("真实姓名", "张三", "赵六") },
                 userLog.LogInfos.Select(i => (i.Key, i.OldValue, i.NewValue)).OrderBy(i => i.Key));
             var clueLog = db.DataChangeLogs.Single(l => l.DataId == clue.Id.ToString());

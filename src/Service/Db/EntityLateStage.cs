@@ -20,6 +20,7 @@ namespace RALNOZA.Base.Service.Db
         /// </summary>
         public static void LateStage(IEnumerable<EntityEntry> entries, LoginUser loginUser)
         {
+            var changeLogs = new List<EntityEntry>();
             foreach (var entry in entries.Where(e => e.State == EntityState.Modified).ToList())
             {
                 LogInfo[] logInfos = entry.Properties
@@ -31,16 +32,16 @@ namespace RALNOZA.Base.Service.Db
                 if (logInfos.Length > 0)
                 {
                     // 从属类型的主键即所属实体的Id
-                    entry.Context.Add(new DataChangeLogsEntity
+                    changeLogs.Add(entry.Context.Add(new DataChangeLogsEntity
                     {
                         DataId = entry.Properties.First(p => p.Metadata.IsPrimaryKey()).CurrentValue.ToString(),
                         UserName = loginUser.Name,
                         LogInfos = logInfos
-                    });
+                    }));
                 }
             }
 
-            foreach (var entry in entries.Where(e => e.Entity is BaseEntity).ToList())
+            foreach (var entry in entries.Concat(changeLogs).Where(e => e.Entity is BaseEntity).ToList())
             {
                 switch (entry.State)
                 {
