@@ -32,18 +32,20 @@ namespace RALNOZA.Base.Tests
         }
 
         [Fact]
-        public void InitCreatesUserFlagsNullable()
+        public void InitCreatesUserFlagsNullableAndAlterUserFlagColumns3FillsTheirNulls()
         {
             using var db = FromFactory();
-            var script = db.GetService<IMigrator>().GenerateScript(toMigration: "20210315000000_1");
+            var script = db.GetService<IMigrator>().GenerateScript(toMigration: "20210320054854_8");
             var users = script.Substring(script.IndexOf("CREATE TABLE [framework].[Users]", StringComparison.Ordinal));
             users = users.Substring(0, users.IndexOf(");", StringComparison.Ordinal));
 
             foreach (var column in new[] { "TwoFactorEnabled", "PhoneNumberConfirmed", "LockoutEnabled", "IsDeleted", "EmailConfirmed" })
             {
                 Assert.Contains($"[{column}] bit NULL", users);
+                Assert.Contains($"UPDATE [framework].[Users] SET [{column}] = CAST(0 AS bit) WHERE [{column}] IS NULL;\nALTER TABLE [framework].[Users] ALTER COLUMN [{column}] bit NOT NULL;", script.ReplaceLineEndings("\n"));
             }
             Assert.Contains("[AccessFailedCount] int NULL", users);
+            Assert.Contains("UPDATE [framework].[Users] SET [AccessFailedCount] = 0 WHERE [AccessFailedCount] IS NULL;", script);
             Assert.Contains("[DataId] nvarchar(450) NULL", script);
         }
 

@@ -19,6 +19,7 @@ namespace RALNOZA.Base.Service.Migrations
                 schema: "framework",
                 table: "Users",
                 nullable: false,
+                defaultValue: false,
                 oldClrType: typeof(bool),
                 oldType: "bit",
                 oldNullable: true);
@@ -28,6 +29,7 @@ namespace RALNOZA.Base.Service.Migrations
                 schema: "framework",
                 table: "Users",
                 nullable: false,
+                defaultValue: false,
                 oldClrType: typeof(bool),
                 oldType: "bit",
                 oldNullable: true);
@@ -37,6 +39,7 @@ namespace RALNOZA.Base.Service.Migrations
                 schema: "framework",
                 table: "Users",
                 nullable: false,
+                defaultValue: false,
                 oldClrType: typeof(bool),
                 oldType: "bit",
                 oldNullable: true);
@@ -46,6 +49,7 @@ namespace RALNOZA.Base.Service.Migrations
                 schema: "framework",
                 table: "Users",
                 nullable: false,
+                defaultValue: false,
                 oldClrType: typeof(bool),
                 oldType: "bit",
                 oldNullable: true);
@@ -55,6 +59,7 @@ namespace RALNOZA.Base.Service.Migrations
                 schema: "framework",
                 table: "Users",
                 nullable: false,
+                defaultValue: false,
                 oldClrType: typeof(bool),
                 oldType: "bit",
                 oldNullable: true);
@@ -64,6 +69,7 @@ namespace RALNOZA.Base.Service.Migrations
                 schema: "framework",
                 table: "Users",
                 nullable: false,
+                defaultValue: 0,
                 oldClrType: typeof(int),
                 oldType: "int",
                 oldNullable: true);
