@@ -71,10 +71,11 @@ namespace RALNOZA.Base.Tests
         [Fact]
         public void DataDictionaryDtoCopiesTheEntity()
         {
-            var entity = new DataDictionaryEntity { Id = Guid.NewGuid(), Data = "d", DataTitle = "t", DataValue = 2, Remark = "r", IsValid = true };
+            var entity = new DataDictionaryEntity { Id = Guid.NewGuid(), Data = "d", DataTitle = "t", DataValue = 2, Remark = "r", IsValid = true, DataType = (Utils.DataType)3, Cache = true };
             var dto = new DataDictionaryDto(entity);
 
             Assert.Equal((entity.Id, "d", "t", 2, "r", (bool?)true), (dto.Id, dto.Data, dto.DataTitle, dto.DataValue, dto.Remark, dto.IsValid));
+            Assert.Equal(((Utils.DataType)3, "3", (bool?)true), (dto.DataType, dto.DataTypeStr, dto.Cache));
         }
 
         [Fact]

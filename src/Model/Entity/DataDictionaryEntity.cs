@@ -77,6 +77,8 @@ namespace RALNOZA.Base.Model.Entity
             this.DataValue = dataDictionaryEntity.DataValue;
             this.Remark = dataDictionaryEntity.Remark;
             this.IsValid = dataDictionaryEntity.IsValid;
+            this.DataType = dataDictionaryEntity.DataType;
+            this.Cache = dataDictionaryEntity.Cache;
         }
         public Guid Id { get; set; }
         /// <summary>
