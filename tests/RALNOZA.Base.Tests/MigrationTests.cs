@@ -35,14 +35,14 @@ namespace RALNOZA.Base.Tests
         public void InitCreatesUserFlagsNullableAndAlterUserFlagColumns3FillsTheirNulls()
         {
             using var db = FromFactory();
-            var script = db.GetService<IMigrator>().GenerateScript(toMigration: "20210320054854_8");
+            var script = db.GetService<IMigrator>().GenerateScript(toMigration: "20210320054854_8").ReplaceLineEndings("\n");
             var users = script.Substring(script.IndexOf("CREATE TABLE [framework].[Users]", StringComparison.Ordinal));
             users = users.Substring(0, users.IndexOf(");", StringComparison.Ordinal));
 
             foreach (var column in new[] { "TwoFactorEnabled", "PhoneNumberConfirmed", "LockoutEnabled", "IsDeleted", "EmailConfirmed" })
             {
                 Assert.Contains($"[{column}] bit NULL", users);
-                Assert.Contains($"UPDATE [framework].[Users] SET [{column}] = CAST(0 AS bit) WHERE [{column}] IS NULL;\nALTER TABLE [framework].[Users] ALTER COLUMN [{column}] bit NOT NULL;", script.ReplaceLineEndings("\n"));
+                Assert.Contains($"UPDATE [framework].[Users] SET [{column}] = CAST(0 AS bit) WHERE [{column}] IS NULL;\nALTER TABLE [framework].[Users] ALTER COLUMN [{column}] bit NOT NULL;", script);
             }
             Assert.Contains("[AccessFailedCount] int NULL", users);
             Assert.Contains("UPDATE [framework].[Users] SET [AccessFailedCount] = 0 WHERE [AccessFailedCount] IS NULL;", script);
