@@ -32,7 +32,7 @@ namespace RALNOZA.Base.Tests
         }
 
         [Fact]
-        public void InitCreatesUserFlagsNullableAndAlterUserFlagColumns3FillsTheirNulls()
+        public void InitCreatesUserFlagsNullableAndAlterUserFlagColumnsFillsTheirNulls()
         {
             using var db = FromFactory();
             var script = db.GetService<IMigrator>().GenerateScript(toMigration: "20210320054854_8").ReplaceLineEndings("\n");

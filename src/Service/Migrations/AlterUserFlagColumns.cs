@@ -10,7 +10,7 @@ namespace RALNOZA.Base.Service.Migrations
 {
     [DbContext(typeof(QCBaseContext))]
     [Migration("20210320054854_8")]
-    public class AlterUserFlagColumns3 : Migration
+    public class AlterUserFlagColumns : Migration
     {
         protected override void Up(MigrationBuilder migrationBuilder)
         {
